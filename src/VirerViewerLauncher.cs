@@ -25,16 +25,16 @@ public class VirerViewerLauncher
 
         // Strips the trailing separator, then two folder levels; the viewer is expected in the
         // folder three levels above this exe.
-        String programPath1 = basePath.Substring(0, basePath.LastIndexOf("\\"));
-        String programPath2 = programPath1.Substring(0, programPath1.LastIndexOf("\\"));
-        String programPath = programPath2.Substring(0, programPath2.LastIndexOf("\\") + 1) + "VRer! Viewer.exe";
+        String programPath1 = basePath.Substring(0, basePath.LastIndexOf(Path.DirectorySeparatorChar));
+        String programPath2 = programPath1.Substring(0, programPath1.LastIndexOf(Path.DirectorySeparatorChar));
+        String programPath = programPath2.Substring(0, programPath2.LastIndexOf(Path.DirectorySeparatorChar) + 1) + "VRer! Viewer.exe";
         process.StartInfo = new ProcessStartInfo(programPath, value);
         process.StartInfo.CreateNoWindow = true;
         process.StartInfo.UseShellExecute = false;
 
         String programDataPath = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
         // Application.persistentDataPathだとLocalLow以下の指定が必要なので指定を書き直す
-        String authTxtPath = programDataPath.Substring(0, programDataPath.LastIndexOf("\\") + 1) + "\\\\LocalLow\\\\Example Company Co_, L_t_d_\\\\VRer! Viewer\\\\VRerViewerLauncher.txt";
+        String authTxtPath = programDataPath.Substring(0, programDataPath.LastIndexOf(Path.DirectorySeparatorChar) + 1) + "\\\\LocalLow\\\\Example Company Co_, L_t_d_\\\\VRer! Viewer\\\\VRerViewerLauncher.txt";
 
         // 該当のテキストが作られてないならば生成する(基本は認証直後に処理されるので生成はされないはず)
         if (!File.Exists(authTxtPath))
