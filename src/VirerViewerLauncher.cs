@@ -39,6 +39,7 @@ public class VirerViewerLauncher
         // 該当のテキストが作られてないならば生成する(基本は認証直後に処理されるので生成はされないはず)
         if (!File.Exists(authTxtPath))
         {
+            Directory.CreateDirectory(Path.GetDirectoryName(authTxtPath));
             // Dispose closes the handle at once, so the later write does not fail on an open file.
             File.Create(authTxtPath).Dispose();
         }

@@ -5,7 +5,8 @@ T=$(mktemp -d)
 trap 'rm -rf "$T"' EXIT
 D="$T/AppData/LocalLow/Example Company Co_, L_t_d_/VRer! Viewer"
 F="$D/VRerViewerLauncher.txt"
-mkdir -p "$T/Launcher/bin" "$D"
+# The data folder is left missing, as before the viewer first runs.
+mkdir -p "$T/Launcher/bin"
 cp bin/Debug/net48/VirerViewerLauncher.exe "$T/Launcher/bin/" || exit 2
 cc -o "$T/VRer! Viewer.exe" stubs/viewer.c || exit 2
 passed=0 failed=0
