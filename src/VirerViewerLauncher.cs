@@ -25,9 +25,9 @@ public class VirerViewerLauncher
 
         // Strips the trailing separator, then two folder levels; the viewer is expected in the
         // folder three levels above this exe.
-        String programPath1 = basePath.Substring(0, basePath.LastIndexOf(Path.DirectorySeparatorChar));
-        String programPath2 = programPath1.Substring(0, programPath1.LastIndexOf(Path.DirectorySeparatorChar));
-        String programPath = programPath2.Substring(0, programPath2.LastIndexOf(Path.DirectorySeparatorChar) + 1) + "VRer! Viewer.exe";
+        String baseFolderPath = basePath.Substring(0, basePath.LastIndexOf(Path.DirectorySeparatorChar));
+        String parentFolderPath = baseFolderPath.Substring(0, baseFolderPath.LastIndexOf(Path.DirectorySeparatorChar));
+        String programPath = parentFolderPath.Substring(0, parentFolderPath.LastIndexOf(Path.DirectorySeparatorChar) + 1) + "VRer! Viewer.exe";
         process.StartInfo = new ProcessStartInfo(programPath, value);
         process.StartInfo.CreateNoWindow = true;
         process.StartInfo.UseShellExecute = false;
