@@ -34,7 +34,7 @@ public class VirerViewerLauncher
 
         String programDataPath = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
         // Application.persistentDataPathだとLocalLow以下の指定が必要なので指定を書き直す
-        String authTxtPath = programDataPath.Substring(0, programDataPath.LastIndexOf(Path.DirectorySeparatorChar) + 1) + "\\\\LocalLow\\\\Example Company Co_, L_t_d_\\\\VRer! Viewer\\\\VRerViewerLauncher.txt";
+        String authTxtPath = programDataPath.Substring(0, programDataPath.LastIndexOf(Path.DirectorySeparatorChar) + 1) + "\\LocalLow\\Example Company Co_, L_t_d_\\VRer! Viewer\\VRerViewerLauncher.txt";
 
         // 該当のテキストが作られてないならば生成する(基本は認証直後に処理されるので生成はされないはず)
         if (!File.Exists(authTxtPath))
